@@ -16,6 +16,7 @@ var scene = new AssetReference(AssetDatabase.AssetPathToGUID("Assets/Level.unity
 Action<string> print = Console.WriteLine, failed = path => print("failed: " + path);
 
 print($"valid: {IsAddressableValid(clip)}, null valid: {IsAddressableValid(null)}");
+print($"edit mode: {EditModeLoadAudioclip(clip).name}, {EditModeLoadTextAsset("Assets/en.txt").text}");
 AysncLoadingTextAsset("Assets/en.txt", print, failed);
 SyncLoadingTextAsset("Assets/en.txt", print, failed);
 print("prefab: " + SyncLoadingGameObject(prefab).name);

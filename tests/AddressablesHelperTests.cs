@@ -42,6 +42,22 @@ namespace Tests
         }
 
         [Fact]
+        public void EditModeLoadAudioclip_GivesTheClipOfTheReference_OrNullForNull()
+        {
+            AudioClip clip = new AudioClip();
+            Assert.Same(clip, EditModeLoadAudioclip(new AssetReferenceAudioClip(Add(clip, "Assets/J3.wav"))));
+            Assert.Null(EditModeLoadAudioclip(null));
+        }
+
+        [Fact]
+        public void EditModeLoadTextAsset_GivesTheTextAssetAtItsPath()
+        {
+            TextAsset text = new TextAsset("J4");
+            Add(text, "Assets/J4.txt");
+            Assert.Same(text, EditModeLoadTextAsset("Assets/J4.txt"));
+        }
+
+        [Fact]
         public void AysncLoadingTextAsset_GivesTheText()
         {
             Add(new TextAsset("async"), "Assets/J5.txt");

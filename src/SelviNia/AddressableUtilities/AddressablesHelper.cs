@@ -6,6 +6,9 @@ using UnityEngine.SceneManagement;
 using UnityEngine;
 using static UnityEngine.AddressableAssets.Addressables;
 using UnityEngine.ResourceManagement.ResourceProviders;
+#if UNITY_EDITOR
+using UnityEditor;
+#endif
 
 namespace SelviNia.AddressableUtilities
 {
@@ -26,13 +29,22 @@ namespace SelviNia.AddressableUtilities
 
         public static AudioClip EditModeLoadAudioclip(AssetReference assetRef)
         {
-            IsAddressableValid(assetRef);
+#if UNITY_EDITOR
+            if (IsAddressableValid(assetRef))
+            {
+                return AssetDatabase.LoadAssetAtPath<AudioClip>(AssetDatabase.GUIDToAssetPath(assetRef.AssetGUID));
+            }
+#endif
             return null;
         }
 
         public static TextAsset EditModeLoadTextAsset(string path)
         {
+#if UNITY_EDITOR
+            return AssetDatabase.LoadAssetAtPath<TextAsset>(path);
+#else
             return null;
+#endif
         }
 
 

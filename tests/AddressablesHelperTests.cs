@@ -29,7 +29,7 @@ namespace Tests
         {
             AudioClip clip = new AudioClip();
             List<AudioClip> loaded = new List<AudioClip>();
-            AsyncLoadAudioClip(new AssetReferenceAudioClip(Add(clip, "Assets/J1.wav")), loaded.Add);
+            AsyncLoadAudioClip(new AssetReferenceAudioClip(Add(clip, "J1.wav")), loaded.Add);
             AsyncLoadAudioClip(new AssetReferenceAudioClip("missing"), loaded.Add);
             Assert.Equal(new[] { clip, null }, loaded);
         }
@@ -45,7 +45,7 @@ namespace Tests
         public void EditModeLoadAudioclip_GivesTheClipOfTheReference_OrNullForNull()
         {
             AudioClip clip = new AudioClip();
-            Assert.Same(clip, EditModeLoadAudioclip(new AssetReferenceAudioClip(Add(clip, "Assets/J3.wav"))));
+            Assert.Same(clip, EditModeLoadAudioclip(new AssetReferenceAudioClip(Add(clip, "J3.wav"))));
             Assert.Null(EditModeLoadAudioclip(null));
         }
 
@@ -53,38 +53,40 @@ namespace Tests
         public void EditModeLoadTextAsset_GivesTheTextAssetAtItsPath()
         {
             TextAsset text = new TextAsset("J4");
-            Add(text, "Assets/J4.txt");
-            Assert.Same(text, EditModeLoadTextAsset("Assets/J4.txt"));
+            Add(text, "J4.txt");
+            Assert.Same(text, EditModeLoadTextAsset("J4.txt"));
         }
 
         [Fact]
-        public void AysncLoadingTextAsset_GivesTheText()
+        public void AysncLoadingTextAsset_GivesTheText_OrCallsOnFailedWithThePath()
         {
-            Add(new TextAsset("async"), "Assets/J5.txt");
-            Assert.Equal(new[] { "completed async" }, LoadText(AysncLoadingTextAsset, "Assets/J5.txt"));
+            Add(new TextAsset("async"), "J5.txt");
+            Assert.Equal(new[] { "completed async" }, LoadText(AysncLoadingTextAsset, "J5.txt"));
+            Assert.Equal(new[] { "failed none.txt" }, LoadText(AysncLoadingTextAsset, "none.txt"));
         }
 
         [Fact]
-        public void SyncLoadingTextAsset_GivesTheText()
+        public void SyncLoadingTextAsset_GivesTheText_OrCallsOnFailedWithThePath()
         {
-            Add(new TextAsset("sync"), "Assets/J6.txt");
-            Assert.Equal(new[] { "completed sync" }, LoadText(SyncLoadingTextAsset, "Assets/J6.txt"));
+            Add(new TextAsset("sync"), "J6.txt");
+            Assert.Equal(new[] { "completed sync" }, LoadText(SyncLoadingTextAsset, "J6.txt"));
+            Assert.Equal(new[] { "failed none.txt" }, LoadText(SyncLoadingTextAsset, "none.txt"));
         }
 
         [Fact]
         public void SyncLoadingGameObject_GivesThePrefab()
         {
             GameObject prefab = new GameObject();
-            Assert.Same(prefab, SyncLoadingGameObject(new AssetReferenceGameObject(Add(prefab, "Assets/J7.prefab"))));
+            Assert.Same(prefab, SyncLoadingGameObject(new AssetReferenceGameObject(Add(prefab, "J7.prefab"))));
         }
 
         [Fact]
         public void AsyncLoadScene_ByReferenceAndByAddress_RunsOnCompletedAndReturnsTheHandle()
         {
-            string guid = Add(new SceneAsset(), "Assets/J9.unity");
+            string guid = Add(new SceneAsset(), "J9.unity");
             int completed = 0;
             var byReference = AsyncLoadScene(new AssetReference(guid), LoadSceneMode.Additive, () => completed++);
-            var byAddress = AsyncLoadScene("Assets/J9.unity", LoadSceneMode.Single, () => completed++);
+            var byAddress = AsyncLoadScene("J9.unity", LoadSceneMode.Single, () => completed++);
             Assert.Equal(2, completed);
             Assert.Equal("J9", byReference.Result.Scene.name);
             Assert.Equal("J9", byAddress.Result.Scene.name);

@@ -61,7 +61,7 @@ namespace SelviNia.AddressableUtilities
         static void AsyncOperationHandle_Completed(AsyncOperationHandle<TextAsset> asyncOperationHandle, string path, System.Action<string> onCompleted, System.Action<string> onFailed)
         {
             // The asset text is read only when the status is Succeeded, so onCompleted runs only
-            // after a successful load.
+            // after a successful load; otherwise a warning is logged and onFailed gets the path.
             if (asyncOperationHandle.Status == AsyncOperationStatus.Succeeded)
             {
                 onCompleted?.Invoke(asyncOperationHandle.Result.text);
@@ -69,6 +69,7 @@ namespace SelviNia.AddressableUtilities
             else
             {
                 Debug.LogWarning("Loading Loca Failed");
+                onFailed?.Invoke(path);
             }
         }
         /// <summary>
@@ -86,8 +87,8 @@ namespace SelviNia.AddressableUtilities
         {
             AsyncOperationHandle<TextAsset> handle = LoadAssetAsync<TextAsset>(path);
             handle.WaitForCompletion();
-            // This checks Result rather than Status. A null result skips onCompleted and only logs
-            // a warning.
+            // This checks Result rather than Status. A null result skips onCompleted, logs a
+            // warning and calls onFailed with the path.
             if (handle.Result != null)
             {
                 onCompleted?.Invoke(handle.Result.text);
@@ -95,6 +96,7 @@ namespace SelviNia.AddressableUtilities
             else
             {
                 Debug.LogWarning("Could not load loca trying to load via AssetDatabase");
+                onFailed?.Invoke(path);
             }
         }
         

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine, its editor's AssetDatabase and the Addressables package: only the
-// members that this library and its callers use. Content is kept in memory; loads end at once.
+// Stand-in for the Unity engine, its AssetDatabase and Addressables: only the members used here.
 using System.Collections.Generic;
 using UnityEditor;
 using UnityEngine;
@@ -72,12 +71,12 @@ namespace UnityEngine.AddressableAssets
     {
         public static AsyncOperationHandle<TObject> LoadAssetAsync<TObject>(object key) where TObject : Object
         {
-            return new AsyncOperationHandle<TObject>(AssetDatabase.LoadAssetAtPath<TObject>(PathOf(key)));
+            return new AsyncOperationHandle<TObject> { Result = AssetDatabase.LoadAssetAtPath<TObject>(PathOf(key)) };
         }
         public static AsyncOperationHandle<SceneInstance> LoadSceneAsync(object key, LoadSceneMode loadMode, bool activateOnLoad, int priority)
         {
             SceneAsset scene = AssetDatabase.LoadAssetAtPath<SceneAsset>(PathOf(key));
-            return new AsyncOperationHandle<SceneInstance>(scene == null ? null : new SceneInstance { Scene = new Scene { name = scene.name } });
+            return new AsyncOperationHandle<SceneInstance> { Result = scene == null ? null : new SceneInstance { Scene = new Scene { name = scene.name } } };
         }
         static string PathOf(object key) => key is AssetReference reference ? AssetDatabase.GUIDToAssetPath(reference.AssetGUID) : (string)key;
     }
@@ -88,8 +87,7 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
     public enum AsyncOperationStatus { Succeeded, Failed }
     public class AsyncOperationHandle<TObject>
     {
-        internal AsyncOperationHandle(TObject result) { Result = result; }
-        public TObject Result { get; }
+        public TObject Result { get; internal init; }
         public AsyncOperationStatus Status => Result == null ? AsyncOperationStatus.Failed : AsyncOperationStatus.Succeeded;
         // Loading has already ended, so a handler runs as soon as it is added.
         public event System.Action<AsyncOperationHandle<TObject>> Completed { add { value(this); } remove { } }
